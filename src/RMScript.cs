@@ -14,6 +14,7 @@ public partial class RMScript : RandomMap {
 	int m_MapSizeMultiplier = 2;
 	int m_MapSizeMultiplierS = 1;
 	int m_MapSizeMultiplierL = 4;
+	int m_FailCount;
 	private string m_PopupTextResourceBonus = "{61954}";
 	private int m_CurrentCTTriggerIndex = 1001;
 	private int m_CurrentCHTriggerIndex = 1001;
@@ -114,12 +115,8 @@ public partial class RMScript : RandomMap {
 		SetTriggerEffectParamInt("Player", playerID, false);
 	}
 
-	/// <summary>
-	/// Despite its name, this queues "Player Destroy All Buildings", exactly like
-	/// TriggerEffect_PlayerDestroyAllBuildings.
-	/// </summary>
 	public void TriggerEffect_PlayerDestroyAllUnits(int playerID) {
-		AddTriggerEffect("Player Destroy All Buildings");
+		AddTriggerEffect("Player Destroy All Units");
 		SetTriggerEffectParamInt("Player", playerID, false);
 	}
 
