@@ -68,7 +68,7 @@ public partial class RMScript : RandomMap {
 	private readonly string _gtPlayerTier = "GT_PlayerTier";
 	/// <summary>
 	/// Levels start at 20 and cap at 40, five per tier, giving the tiers that the five-entry arrays
-	/// above cover.
+	/// below cover.
 	/// </summary>
 	private readonly int _gtStartingPlayerLevel = 20;
 	private readonly int _gtLevelsPerTier = 5;
